@@ -6,7 +6,7 @@ public class SceneJump : MonoBehaviour {
 	public bool isStopJump;
 	// Use this for initialization
 	void Start () {
-	
+		Timer = time;
 	}
 	
 	// Update is called once per frame
