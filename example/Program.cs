@@ -44,8 +44,7 @@ public static class Screens {
 			s.SlotTex[i] = new Texture { name = "face" + i };
 			s.Animations[i] = new GameObject("Animation" + i);
 		}
-		s.SlotBox = Buttons("SlotBox0", "SlotBox1", "SlotBox2");
-		foreach (GameObject box in s.SlotBox) box.AddComponent<Renderer>();
+		s.SlotBox = new GameObject[] { Add<Renderer>("SlotBox0").gameObject, Add<Renderer>("SlotBox1").gameObject, Add<Renderer>("SlotBox2").gameObject };
 		s.SlotFlash = new GameObject[] { Hidden("SlotFlash0"), Hidden("SlotFlash1"), Hidden("SlotFlash2") };
 		s.SlotBack = new GameObject[] { Hidden("SlotBack0"), Hidden("SlotBack1"), Hidden("SlotBack2") };
 		s.Panel = new GameObject("Panel");
