@@ -93,7 +93,7 @@ public static class Screens {
 		return text;
 	}
 
-	static T Add<T>(string name) where T : Component, new() {
+	public static T Add<T>(string name) where T : Component, new() {
 		return new GameObject(name).AddComponent<T>();
 	}
 

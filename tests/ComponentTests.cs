@@ -17,10 +17,6 @@ public abstract class ScreenTest {
 		Application.openedURL = null;
 	}
 
-	protected static T Add<T>(string name) where T : Component, new() {
-		return new GameObject(name).AddComponent<T>();
-	}
-
 	protected static void Run(float seconds, float step = 0.25f) {
 		for (int i = 0; i < System.Math.Round(seconds / step); i++) Engine.RunFrame(step);
 	}
@@ -29,8 +25,8 @@ public abstract class ScreenTest {
 public class ComponentTests : ScreenTest {
 	[Fact]
 	public void CircleRotatorsTurnAboutYByTheirDegreesASecond() {
-		CircleRotate1 one = Add<CircleRotate1>("One");
-		CircleRotate2 two = Add<CircleRotate2>("Two");
+		CircleRotate1 one = Screens.Add<CircleRotate1>("One");
+		CircleRotate2 two = Screens.Add<CircleRotate2>("Two");
 		Run(1);
 		Assert.Equal(new Vector3(0, 15, 0), one.transform.eulerAngles);
 		Assert.Equal(new Vector3(0, -10, 0), two.transform.eulerAngles);
@@ -38,7 +34,7 @@ public class ComponentTests : ScreenTest {
 
 	[Fact]
 	public void ModelRotatorTurnsBySpeedsUntilStoppedAndRestarted() {
-		ModelRotator r = Add<ModelRotator>("Model");
+		ModelRotator r = Screens.Add<ModelRotator>("Model");
 		r.Speedx = 10;
 		r.Speedy = 20;
 		r.Speedz = 30;
@@ -88,7 +84,7 @@ public class ComponentTests : ScreenTest {
 
 	[Fact]
 	public void PlatformAdjustRemovesTheRankingButtonAndCentresHowTo() {
-		PlatformAdjust p = Add<PlatformAdjust>("Adjust");
+		PlatformAdjust p = Screens.Add<PlatformAdjust>("Adjust");
 		p.RankingBtn = new GameObject("RankingButton");
 		p.HowToBtn = new GameObject("HowToButton");
 		p.HowToBtn.transform.localPosition = new Vector3(120, -40, 0);
@@ -101,7 +97,7 @@ public class ComponentTests : ScreenTest {
 	[InlineData(false, "Title")]
 	[InlineData(true, null)]
 	public void SceneJumpLoadsTitleAfterItsTimeUnlessStopped(bool stop, string loaded) {
-		SceneJump j = Add<SceneJump>("Jump");
+		SceneJump j = Screens.Add<SceneJump>("Jump");
 		j.time = 2;
 		j.isStopJump = stop;
 		Run(1);
@@ -114,7 +110,7 @@ public class ComponentTests : ScreenTest {
 	[InlineData(1f, false)]
 	[InlineData(0f, true)]
 	public void SelfDestroyerDestroysItsObjectAfterAPositiveTimer(float timer, bool stays) {
-		Add<SelfDestroyer>("Effect").Timer = timer;
+		Screens.Add<SelfDestroyer>("Effect").Timer = timer;
 		Run(0.75f);
 		Assert.NotNull(GameObject.Find("Effect"));
 		Run(0.25f);
@@ -123,7 +119,7 @@ public class ComponentTests : ScreenTest {
 
 	[Fact]
 	public void TextureAnimationSetsTheNextTextureEverySpeedSecondsAndWraps() {
-		TextureAnimation a = Add<TextureAnimation>("Animated");
+		TextureAnimation a = Screens.Add<TextureAnimation>("Animated");
 		Material material = a.gameObject.AddComponent<Renderer>().material;
 		a.textures = new Texture[] { new Texture(), new Texture() };
 		a.Speed = 0.5f;
@@ -139,7 +135,7 @@ public class ComponentTests : ScreenTest {
 	[InlineData(0.5f, 0.5f)]
 	[InlineData(2f, 1f)]
 	public void TranspiracyRaisesAlphaAfterStartTimeForUseTimeNeverPastOne(float speed, float alpha) {
-		Transpiracy t = Add<Transpiracy>("Fade");
+		Transpiracy t = Screens.Add<Transpiracy>("Fade");
 		Material material = t.gameObject.AddComponent<Renderer>().material;
 		t.StartTime = 0.5f;
 		t.UseTime = 1;

@@ -59,7 +59,7 @@ public class ScreenTests : ScreenTest {
 
 	[Fact]
 	public void GameCenterSignsInAndReportsToItsLeaderboard() {
-		GameCenterManager g = Add<GameCenterManager>("GameCenter");
+		GameCenterManager g = Screens.Add<GameCenterManager>("GameCenter");
 		Run(0.25f);
 		Assert.True(Social.localUser.authenticated);
 		g.ReportScore(1500);
