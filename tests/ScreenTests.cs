@@ -128,7 +128,7 @@ public class ScreenTests : ScreenTest {
 	}
 
 	[Fact]
-	public void SetTwoSlotsStopsTwoReelsThreeTenthsApartAndMakesTheSlotReady() {
+	public void SetTwoSlotsStopsTwoReelsThreeTenthsApartMakesTheSlotReadyAndSetAllSlotThenStopsOnlyTheThird() {
 		Slot s = StartMain(7, 100, 100);
 		s.gameObject.SendMessage("SetTwoSlots");
 		Run(0.28f, 0.04f);
@@ -140,6 +140,9 @@ public class ScreenTests : ScreenTest {
 		Run(0.08f, 0.04f);
 		Assert.Equal(2, s.SlotPhase);
 		Assert.True(s.isSlotReady);
+		s.gameObject.SendMessage("SetAllSlot");
+		Assert.Equal(3, s.SlotPhase);
+		Assert.Equal(1000, Manager.Score);
 	}
 
 	[Fact]

@@ -115,8 +115,8 @@ public class Slot : MonoBehaviour {
 	
 	public void SetAllSlot()
 	{
-		// Each call stops one more reel, so three calls stop all reels regardless of the current
-		// phase.
+		// Each call stops one more reel until all three are stopped, so three calls stop all reels
+		// regardless of the current phase.
 		SetSlot();
 		SetSlot();
 		SetSlot();
@@ -124,6 +124,7 @@ public class Slot : MonoBehaviour {
 	
 	public void SetSlot()
 	{
+		if(SlotPhase>=3) return;
 		SlotPhase++;
 		
 		if(SlotPhase ==1)
