@@ -30,16 +30,14 @@ public class GameCenterManager : MonoBehaviour {
 
 	public void ReportScore (int scr)
 	{
-		// Social.ReportScore takes a long, so the int score is widened here.
-		long tmpscore = scr;
 		// Leaderboard ID sent with every report; it has to match the leaderboard set up on the
 		// service or the report fails.
 		string lid = "basketballfever";
 
 		// The callback runs later and only logs the outcome; a failed report is not retried.
-		Social.ReportScore(tmpscore, lid, (bool success) => {
+		Social.ReportScore(scr, lid, (bool success) => {
 			                // ランキングの更新が成功した時の処理
-			Debug.Log((success ? "Report Score Success" : "Report Score Failed"));
+			Debug.Log(success ? "Report Score Success" : "Report Score Failed");
 		});	
 	}
 }

@@ -316,8 +316,7 @@ public class Slot : MonoBehaviour {
 	
 	int GetRandomSlotNum()
 	{
-		int rand = Random.Range(0,SlotContent.Length);
-		return rand;
+		return Random.Range(0,SlotContent.Length);
 	}
 	/// <summary>
 	/// Loops until it differs from id, so SlotContent needs at least two entries or this never
