@@ -47,37 +47,37 @@ public class NumberDisplay : MonoBehaviour {
 		}
 		{
 			// Splits Num into NumberCount digits every frame. Example: NumberCount 4 and Num 305
-			// give 0,3,0,5. The leading 0 is hidden and dot becomes 3. Num should fit in
-			// NumberCount digits and not be negative.
-			int zero, keta = NumberCount;
+			// give 0,3,0,5. The leading 0 is hidden and significantDigits becomes 3. Num should
+			// fit in NumberCount digits and not be negative.
+			int rest, keta = NumberCount;
 			int[] num = new int[keta];
-			zero = Num;
-			bool not = false;
-			int dot = 0;
+			rest = Num;
+			bool foundNonZero = false;
+			int significantDigits = 0;
 			for (int i=0; i<keta; i++)
 			{
 				if (0 < i)
 				{
-					zero -= num[i-1] * (int)Mathf.Pow(10, keta-i);			
+					rest -= num[i-1] * (int)Mathf.Pow(10, keta-i);			
 				}	
 			
 				if (keta - 1 == i)
 				{
-					num[i] = zero;
+					num[i] = rest;
 				}					
-				else num[i] = zero/(int)Mathf.Pow(10, keta-i-1);
+				else num[i] = rest/(int)Mathf.Pow(10, keta-i-1);
 				
 				
-				if (0 < num[i] && !not)
+				if (0 < num[i] && !foundNonZero)
 				{
-					not = true;
-					dot = keta - i;
+					foundNonZero = true;
+					significantDigits = keta - i;
 				}
 				UISprite s;
 				s = Number[i].GetComponentInChildren<UISprite>();
 				// Only zeros before the first nonzero digit are hidden, and the last slot always
 				// shows, so 0 appears as "0".
-				if(!not&&keta-1!=i)
+				if(!foundNonZero&&keta-1!=i)
 				{
 					s.alpha = 0;
 					s.spriteName = texturename + 0;
@@ -92,19 +92,18 @@ public class NumberDisplay : MonoBehaviour {
 			{
 				UISprite s;
 				s = Dot2.GetComponentInChildren<UISprite>();
-				// dot counts the significant digits, so this mark appears above 999 and Dot
-				// appears above 999999.
-				if (dot>3) s.alpha = 1;
+				// This mark appears above 999 and Dot appears above 999999.
+				if (significantDigits>3) s.alpha = 1;
 				else s.alpha = 0;
 				s = Dot.GetComponentInChildren<UISprite>();
-				if (dot>6) s.alpha = 1;
+				if (significantDigits>6) s.alpha = 1;
 				else s.alpha = 0;
 	
 				if (isAdjustPosition)
 				{
 					// Shifts the display by AdjustRate per significant digit, e.g. 3 digits gives
 					// DefaultPosition + 3 * AdjustRate.
-					this.transform.localPosition = new Vector3(DefaultPosition + AdjustRate * dot,
+					this.transform.localPosition = new Vector3(DefaultPosition + AdjustRate * significantDigits,
 					                                           this.transform.localPosition.y,
 					                                           this.transform.localPosition.z);
 				}
